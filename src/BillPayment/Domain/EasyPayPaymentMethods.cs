@@ -1,0 +1,8 @@
+namespace Brameno.EasyPay.BillPayment
+{
+    public enum EasyPayPaymentMethods
+    {
+        CreditCard,
+        EFT
+    }
+}
