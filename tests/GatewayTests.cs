@@ -132,6 +132,26 @@ namespace Brameno.EasyPay.Tests
         }
 
         [Fact]
+        public void PaymentThatTimesOutIsReversed()
+        {
+            UseGateway(holdPaymentMs: 1500, socketTimeout: 500);
+
+            var result = Pay(Rates, "150.00", Cash("150.00"));
+
+            Assert.False(result.IsSuccessful);
+            Assert.Equal("Payment Request Timed Out: 500", result.StatusMessage);
+            Assert.Null(result.Payment);
+            Assert.Equal("AP1", result.AdviceRequest.reference);
+            var cancel = Assert.IsType<billPaymentCancelAdviceRequest>(result.AdviceRequest.Item);
+            Assert.Equal("P1", cancel.originalRequest.reference);
+            Assert.Equal(result.PaymentRequest.date, cancel.originalRequest.date);
+            Assert.Equal(result.PaymentRequest.time, cancel.originalRequest.time);
+            Assert.Equal("000000", result.Advice.responseCode);
+            Assert.IsType<billPaymentCancelAdviceResponse>(result.Advice.Item);
+            Assert.Equal("true", ((billPaymentInfoResponse)Info(Rates).Response.Item).payable);
+        }
+
+        [Fact]
         public void PaymentRefusesAnInvalidRequestOrTenderBeforeSending()
         {
             UseGateway();

@@ -146,6 +146,7 @@ namespace Brameno.EasyPay.BillPayment
                     //Need to send positive payment cancel advice
                     var reversalMessage = string.Format("Payment Request Timed Out: {0}", _configuration.SocketTimeout);
                     logger.Warn(reversalMessage);
+                    result.StatusMessage = reversalMessage;
                     var paymentCancelAdvice = new vagasFinancialRepRequest
                     {
                         date = DateTime.Now.ToString("yyyyMMdd"),

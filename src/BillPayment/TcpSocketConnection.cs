@@ -64,11 +64,11 @@ namespace Brameno.EasyPay.BillPayment
                     var sw = DateTime.Now;
                     
                     var sendTask = Task<int>.Factory.StartNew(() => sender.Send(Encode(msg)), ct);
-                    var sent = sendTask.Result;
+                    var sent = sendTask.GetAwaiter().GetResult();
                     logger.Debug("Task1 Complete Socket Sent");
                     var rcvTask = sendTask.ContinueWith(k => sender.Receive(bytes), ct);
                     
-                    var received = rcvTask.Result;
+                    var received = rcvTask.GetAwaiter().GetResult();
                     logger.Debug("Task2 Complete Socket Receive");
                     _elapsedTime = DateTime.Now.Subtract(sw).TotalSeconds;
                     logger.Info(String.Format("Request took {0} to complete", _elapsedTime));
