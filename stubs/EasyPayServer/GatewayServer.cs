@@ -173,10 +173,9 @@ namespace Brameno.EasyPay.Stubs
             else
             {
                 var info = request.Item as billPaymentInfoRequest;
-                Bill bill;
                 lock (_bills)
                 {
-                    bill = Find(info == null ? null : info.identifier);
+                    var bill = Find(info == null ? null : info.identifier);
                     if (bill == null)
                         response.responseCode = UnknownBill;
                     else
