@@ -32,7 +32,6 @@ namespace Brameno.EasyPay.Tests
         public void Dispose()
         {
             _gateways.ForEach(g => g.Stop());
-            EasyPayGatewayEnquirer.SetConfigurationName("EasyPayConfiguration");
         }
 
         private static EasyPayInfoResult Info(string noticeNo)

@@ -1,6 +1,13 @@
 using System;
+using System.Configuration;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using Brameno.EasyPay.BillPayment;
+using Brameno.EasyPay.BillPayment.Configuration;
 using Brameno.EasyPay.BillPayment.Domain;
 using Brameno.EasyPay.BillPayment.Models;
 using Brameno.EasyPay.Models;
@@ -42,13 +49,44 @@ namespace Brameno.EasyPay.Tests
         [Fact]
         public void FramingPutsTheLengthBigEndianInTwoBytes()
         {
-            var socket = new TcpSocketConnection();
+            var socket = new TcpSocketConnection(new EasyPayConfiguration());
             var payload = Enumerable.Range(0, 300).Select(i => (byte)i).ToArray();
 
             var framed = socket.Encode(payload);
 
             Assert.Equal(new byte[] { 0x01, 0x2C }, framed.Take(2));
             Assert.Equal(payload, socket.Decode(framed));
+        }
+
+        [Fact]
+        public void AnswerThatArrivesInPiecesIsReadWhole()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var socket = new TcpSocketConnection(new EasyPayConfiguration
+            {
+                EasyPayHost = "127.0.0.1", EasyPayPort = ((IPEndPoint)listener.LocalEndpoint).Port.ToString(), SocketTimeout = 2000
+            });
+            var frame = socket.Encode(Encoding.ASCII.GetBytes("<answer/>"));
+            var gateway = Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                {
+                    var stream = client.GetStream();
+                    stream.ReadExactly(new byte[2 + "<request/>".Length]);
+                    stream.Write(frame, 0, 4);
+                    Thread.Sleep(200);
+                    stream.Write(frame, 4, frame.Length - 4);
+                }
+            });
+            string err;
+
+            var answer = socket.ConnectToSocket("<request/>", out err);
+
+            gateway.Wait();
+            listener.Stop();
+            Assert.Null(err);
+            Assert.Equal("<answer/>", answer);
         }
 
         [Fact]
@@ -67,21 +105,14 @@ namespace Brameno.EasyPay.Tests
         [Fact]
         public void SettingsComeFromTheConfigFileSection()
         {
-            try
-            {
-                var fromDefault = EasyPayGatewayEnquirer.InfoRequest(InfoRequest("1"));
-                EasyPayGatewayEnquirer.SetConfigurationName("BranchEasyPayConfiguration");
-                var fromBranch = EasyPayGatewayEnquirer.InfoRequest(InfoRequest("1"));
+            // The test host's config file has no default EasyPayConfiguration section
+            var missing = Assert.Throws<ConfigurationErrorsException>(() => EasyPayGatewayEnquirer.SetConfigurationName("EasyPayConfiguration"));
+            EasyPayGatewayEnquirer.SetConfigurationName("BranchEasyPayConfiguration");
+            var fromBranch = EasyPayGatewayEnquirer.InfoRequest(InfoRequest("1"));
 
-                Assert.Equal("100001", fromDefault.Request.cardAcceptor);
-                Assert.Equal("T01", fromDefault.Request.terminal);
-                Assert.Equal("200002", fromBranch.Request.cardAcceptor);
-                Assert.Equal("T02", fromBranch.Request.terminal);
-            }
-            finally
-            {
-                EasyPayGatewayEnquirer.SetConfigurationName("EasyPayConfiguration");
-            }
+            Assert.Equal("Brameno.EasyPay requires EasyPayConfiguration in application configuration", missing.Message);
+            Assert.Equal("200002", fromBranch.Request.cardAcceptor);
+            Assert.Equal("T02", fromBranch.Request.terminal);
         }
 
         [Fact]

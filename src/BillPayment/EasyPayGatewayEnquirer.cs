@@ -19,10 +19,12 @@ namespace Brameno.EasyPay.BillPayment
 
         #region Methods
 
-        private static EasyPayConfiguration _configuration = ConfigurationHelper.GetConfiguration();
+        private static EasyPayConfiguration _configuration;
 
         private static ICommunication _getConnection()
         {
+            if (_configuration == null)
+                _configuration = ConfigurationHelper.GetConfiguration();
             return new ConcreteCommunication(new TcpSocketConnection(_configuration));
         }
 

@@ -13,7 +13,7 @@ namespace Brameno.EasyPay.BillPayment
     public class TcpSocketConnection : ISocketConnection
     {
         private static readonly ILog logger = LogManager.GetLogger("Brameno.EasyPay");
-        private readonly EasyPayConfiguration _conf = ConfigurationHelper.GetConfiguration();
+        private readonly EasyPayConfiguration _conf;
         /// <summary>
         /// Time in seconds that the request took to execute
         /// </summary>
@@ -25,8 +25,7 @@ namespace Brameno.EasyPay.BillPayment
 
         public TcpSocketConnection(EasyPayConfiguration configuration = null)
         {
-            if (configuration != null)
-                _conf = configuration;
+            _conf = configuration ?? ConfigurationHelper.GetConfiguration();
         }
 
         /// <summary>
@@ -66,7 +65,15 @@ namespace Brameno.EasyPay.BillPayment
                     var sendTask = Task<int>.Factory.StartNew(() => sender.Send(Encode(msg)), ct);
                     var sent = sendTask.GetAwaiter().GetResult();
                     logger.Debug("Task1 Complete Socket Sent");
-                    var rcvTask = sendTask.ContinueWith(k => sender.Receive(bytes), ct);
+                    //Keep receiving until the length header's count of bytes has arrived
+                    var rcvTask = sendTask.ContinueWith(k =>
+                    {
+                        int total = 0, read;
+                        do
+                            total += read = sender.Receive(bytes, total, bytes.Length - total, SocketFlags.None);
+                        while (read > 0 && total < 2 + ((bytes[0] << 8) | bytes[1]));
+                        return total;
+                    }, ct);
                     
                     var received = rcvTask.GetAwaiter().GetResult();
                     logger.Debug("Task2 Complete Socket Receive");
