@@ -11,7 +11,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using Brameno.EasyPay.BillPayment;
 using Brameno.EasyPay.Models;
 
@@ -76,7 +75,8 @@ namespace Brameno.EasyPay.Stubs
         {
             _listener = new TcpListener(IPAddress.Loopback, port);
             _listener.Start();
-            Task.Run(AcceptConnections);
+            // Own threads, not the thread pool: a held answer must not hold up a client in the same process
+            new Thread(AcceptConnections) { IsBackground = true }.Start();
             return ((IPEndPoint)_listener.LocalEndpoint).Port;
         }
 
@@ -85,20 +85,20 @@ namespace Brameno.EasyPay.Stubs
             _listener.Stop();
         }
 
-        private async Task AcceptConnections()
+        private void AcceptConnections()
         {
             while (true)
             {
                 TcpClient client;
                 try
                 {
-                    client = await _listener.AcceptTcpClientAsync();
+                    client = _listener.AcceptTcpClient();
                 }
                 catch (Exception)
                 {
                     return;
                 }
-                var _ = Task.Run(() => Serve(client));
+                new Thread(() => Serve(client)) { IsBackground = true }.Start();
             }
         }
 
