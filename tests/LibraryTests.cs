@@ -5,7 +5,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using Brameno.EasyPay.BillPayment;
 using Brameno.EasyPay.BillPayment.Configuration;
 using Brameno.EasyPay.BillPayment.Domain;
@@ -68,7 +67,7 @@ namespace Brameno.EasyPay.Tests
                 EasyPayHost = "127.0.0.1", EasyPayPort = ((IPEndPoint)listener.LocalEndpoint).Port.ToString(), SocketTimeout = 2000
             });
             var frame = socket.Encode(Encoding.ASCII.GetBytes("<answer/>"));
-            var gateway = Task.Run(() =>
+            var gateway = new Thread(() =>
             {
                 using (var client = listener.AcceptTcpClient())
                 {
@@ -79,11 +78,12 @@ namespace Brameno.EasyPay.Tests
                     stream.Write(frame, 4, frame.Length - 4);
                 }
             });
+            gateway.Start();
             string err;
 
             var answer = socket.ConnectToSocket("<request/>", out err);
 
-            gateway.Wait();
+            gateway.Join();
             listener.Stop();
             Assert.Null(err);
             Assert.Equal("<answer/>", answer);
