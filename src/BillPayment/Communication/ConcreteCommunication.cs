@@ -39,21 +39,14 @@ namespace Brameno.EasyPay.BillPayment.Models
             try
             {
                 var xml = EasyPayUtils.XmlSerialize(vagasRequest);
-                string err;
-                var result = SocketConnection.ConnectToSocket(xml, out err);
-                pError = err;
-                return result;
+                return SocketConnection.ConnectToSocket(xml, out pError);
             }
             catch (Exception ex)
             {
                 if (retriesLeft > 0)
                 {
                     retriesLeft--;
-                    string e;
-
-                    var resp = BillPaymentInfoRequest(vagasRequest, out e, retriesLeft);
-                    pError = e;
-                    return resp;
+                    return BillPaymentInfoRequest(vagasRequest, out pError, retriesLeft);
                 }
                 pError = "BillPaymentInfoRequest retry limit reached: " + ex.Message;
                 logger.Error(pError, ex);
@@ -77,21 +70,14 @@ namespace Brameno.EasyPay.BillPayment.Models
             try
             {
                 var xml = EasyPayUtils.XmlSerialize(vagasRequest);
-                string err;
-                var result = SocketConnection.ConnectToSocket(xml, out err);
-                pError = err;
-                return result;
+                return SocketConnection.ConnectToSocket(xml, out pError);
             }
             catch (Exception ex)
             {
                 if (retriesLeft > 0)
                 {
                     retriesLeft--;
-                    string e;
-
-                    var resp = BillPaymentSupportedPaymentTypeListRequest(vagasRequest, out e, retriesLeft);
-                    pError = e;
-                    return resp;
+                    return BillPaymentSupportedPaymentTypeListRequest(vagasRequest, out pError, retriesLeft);
                 }
                 pError = "BillPaymentSupportedPaymentTypeListRequest retry limit reached: " + ex.Message;
                 logger.Error(pError, ex);
@@ -111,10 +97,7 @@ namespace Brameno.EasyPay.BillPayment.Models
                 pError = "Request item is not of type billPaymentRequest";
                 return string.Empty;
             }
-            string err;
-            var result = SocketConnection.ConnectToSocket(EasyPayUtils.XmlSerialize(vagasRequest), out err);
-            pError = err;
-            return result;
+            return SocketConnection.ConnectToSocket(EasyPayUtils.XmlSerialize(vagasRequest), out pError);
         }
         /// <summary>
         /// Sends BillPaymentAdviceRequest. The request has to be of type vagasFinancialRepRequest <save time="2018-10-16T09:24:14.0353461+02:00"/>
@@ -133,10 +116,7 @@ namespace Brameno.EasyPay.BillPayment.Models
             try
             {
 
-                string err;
-                var result = SocketConnection.ConnectToSocket(EasyPayUtils.XmlSerialize(vagasRequest), out err);
-                pError = err;
-                return result;
+                return SocketConnection.ConnectToSocket(EasyPayUtils.XmlSerialize(vagasRequest), out pError);
             }
             catch (Exception ex)
             {
@@ -147,11 +127,7 @@ namespace Brameno.EasyPay.BillPayment.Models
                     int.TryParse(vagasRequest.repeatCount, out count);
                     count++;
                     vagasRequest.repeatCount = count.ToString();
-                    string e;
-
-                    var resp = BillPaymentAdviceRequest(vagasRequest, out e, retriesLeft);
-                    pError = e;
-                    return resp;
+                    return BillPaymentAdviceRequest(vagasRequest, out pError, retriesLeft);
                 }
                 pError = "BillPaymentAdviceRequest retry limit reached: " + ex.Message;
                 logger.Error(pError, ex);
