@@ -11,7 +11,7 @@ namespace Brameno.EasyPay.BillPayment
         public const int BufferSize = 8192;
 
         // Receive buffer.
-        public byte[] buffer = new byte[8192];
+        public byte[] buffer = new byte[BufferSize];
 
         // Received data string.
         public StringBuilder sb = new StringBuilder();
