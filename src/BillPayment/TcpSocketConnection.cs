@@ -63,7 +63,7 @@ namespace Brameno.EasyPay.BillPayment
                     var sw = DateTime.Now;
                     
                     var sendTask = Task<int>.Factory.StartNew(() => sender.Send(Encode(msg)), ct);
-                    var sent = sendTask.GetAwaiter().GetResult();
+                    sendTask.GetAwaiter().GetResult();
                     logger.Debug("Task1 Complete Socket Sent");
                     //Keep receiving until the length header's count of bytes has arrived
                     var rcvTask = sendTask.ContinueWith(k =>
